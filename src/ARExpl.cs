@@ -19,6 +19,7 @@ namespace SecureDataEraser
     {
         private TreeViewAdv treeExplorer;
         private TreeModel _model;
+        public TreeModel Model { get { return _model; } }
         List<MyNode> nodeForUpdate = new List<MyNode>();
         private bool mode_get = true;
         private List<Thread> myThreads = new List<Thread>();
@@ -105,6 +106,10 @@ namespace SecureDataEraser
             LocalUpdater.DoWork += new DoWorkEventHandler(LocalUpdater_DoWork);
             LocalUpdater.RunWorkerCompleted += new RunWorkerCompletedEventHandler(LocalUpdater_RunWorkerCompleted);
             LocalUpdater.RunWorkerAsync();
+            System.ComponentModel.BackgroundWorker NetworkUpdater = new System.ComponentModel.BackgroundWorker();
+            NetworkUpdater.DoWork += new DoWorkEventHandler(NetworkUpdater_DoWork);
+            NetworkUpdater.RunWorkerCompleted += new RunWorkerCompletedEventHandler(NetworkUpdater_RunWorkerCompleted);
+            NetworkUpdater.RunWorkerAsync();
             updateNextButton();
         }
 

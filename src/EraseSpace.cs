@@ -51,7 +51,7 @@ namespace SecureDataEraser
             long total = (int)(freespace / 2097152);
             // The file from WipeSpace lives in this folder (FullName ends in "~temp\~001"), so the
             // folder must exist before the stream opens.
-            Directory.CreateDirectory(file.Path + "~temp");
+            Directory.CreateDirectory(Path.Combine(file.Path, "~temp"));
             file.Status = eStatus.Processing;
             try
             {
@@ -83,7 +83,7 @@ namespace SecureDataEraser
                         file.Status = eStatus.Canceled;
                         try
                         {
-                            Directory.Delete(WiperLib.Sources[indexOfFile].Path + "~temp");
+                            Directory.Delete(Path.Combine(WiperLib.Sources[indexOfFile].Path, "~temp"));
                         }
                         catch (Exception) { }
                         try
@@ -118,15 +118,20 @@ namespace SecureDataEraser
             WiperLib.UpdateEventSpace(0);
             file.Name = basename;
 
-            // st is null here only when the cancel branch has already closed it.
+            // st is null here only when the cancel branch has already closed it. A full drive can
+            // fail the last flush here; the stream is closed all the same.
             if (st != null)
             {
-                st.Close();
+                try
+                {
+                    st.Close();
+                }
+                catch (Exception) { }
                 st = null;
             }
             try
             {
-                Directory.Delete(WiperLib.Sources[indexOfFile].Path + "~temp");
+                Directory.Delete(Path.Combine(WiperLib.Sources[indexOfFile].Path, "~temp"));
             }
             catch (Exception) { }
 

@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using SecureDataEraser.Properties;
+using SecureDataEraser.Language;
 
 namespace SecureDataEraser
 {

@@ -128,6 +128,14 @@ namespace SecureDataEraser
             }
         }
 
+        /// <summary>
+        /// Starts the program or opens the address; null when that fails.
+        /// </summary>
+        public static System.Diagnostics.Process SafeProcessStart(string fileName, string arguments = null)
+        {
+            return CommonLibrary.SafeProcStart.Start(fileName, arguments);
+        }
+
         public static string GetVersionLang()
         {
 

@@ -1,5 +1,4 @@
 using CommonLibrary;
-using SecureDataEraser.SourceLib;
 using SecureDataEraser.wipeDisk;
 using System;
 using System.Collections.Generic;
@@ -185,8 +184,8 @@ namespace SecureDataEraser
             mSource file = new mSource();
 
 
-            // Must match the folder ConvertSpaceToFile creates from Path + "~temp".
-            file.FullName = SourceSpace.drive.Name + "~temp\\" + "~001";
+            // Must match the folder ConvertSpaceToFile creates from Path.Combine(Path, "~temp").
+            file.FullName = Path.Combine(SourceSpace.drive.Name, "~temp\\" + "~001");
             file.Path = SourceSpace.drive.Name;
             // text is a format string whose {0} receives the drive letter, e.g. "C".
             file.Name = String.Format(text, SourceSpace.drive.Name[0]);

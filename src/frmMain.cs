@@ -7,7 +7,6 @@ namespace SecureDataEraser
     using Microsoft.Win32;
     using My.Controls;
     using Registration;
-    using RegistrationOnline;
     using SecureDataEraser.Language;
     using SecureDataEraser.Settings;
     using SecureDataEraser.Splash;
@@ -956,7 +955,7 @@ namespace SecureDataEraser
         private ToolStripSeparator mSeparator;
         private ToolStripMenuItem mAout;
         private Timer webTime;
-        public stepWelcome stepWelcome;
+        public Step.StepWelcome.stepWelcome stepWelcome;
         public Step.StepFinish.cntrlFinish cntrlFinish;
         private ImageList imageList1;
         private ToolStripMenuItem mOrder;

@@ -19,6 +19,7 @@ namespace SecureDataEraser.Settings
 		/// </summary>
 		public static long Limitation = 65536;//file size limitation for unregistred software
 		public static bool EDTRegistred=false;
+		public static bool NORREMEXRegistred=false;
 		public static string RegName="Unregistred";
 		public static int Quantity=0;
 		public const string HelpFile="SecureDataEraser.chm";

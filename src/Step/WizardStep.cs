@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
-using SecureDataEraser.Files;
 using SecureDataEraser.Language;
-using SecureDataEraser.Space;
 
 namespace SecureDataEraser.Step
 {

@@ -15,9 +15,9 @@ namespace SecureDataEraser.Step.StepSource
             WqlEventQuery insertQuery;
             ManagementOperationObserver observer = new ManagementOperationObserver();
             ManagementScope MyScope = new ManagementScope(@"root\CIMV2");
-            MyScope.Options.EnablePrivileges = true;
             try
             {
+                MyScope.Options.EnablePrivileges = true;
                 insertQuery = new WqlEventQuery();
                 insertQuery.EventClassName = "__InstanceOperationEvent";
                 insertQuery.WithinInterval = new TimeSpan(0, 0, 3);

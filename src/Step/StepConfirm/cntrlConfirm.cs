@@ -3,8 +3,10 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using SecureDataEraser.Properties;
+using SecureDataEraser.Language;
+using SecureDataEraser.Step.StepProcessing;
 
-namespace SecureDataEraser
+namespace SecureDataEraser.Step.StepConfirm
 {
     /// <summary>
     /// This is the wizard page confirming a whole-drive wipe. Next stays enabled only while the

@@ -4,8 +4,9 @@ using System.Windows.Forms;
 using _explorer;
 using _explorer.Tree;
 using _explorer.Tree.NodeControls;
+using SecureDataEraser.Language;
 
-namespace SecureDataEraser
+namespace SecureDataEraser.Step.StepSource
 {
     public partial class cntrlFiles : UserControl
     {

@@ -1,8 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
+using SecureDataEraser.Language;
 
-namespace SecureDataEraser
+namespace SecureDataEraser.Step.StepAlgorithm
 {
     /// <summary>
     /// This is the wizard page for choosing the wiping algorithm. The choice ends up in
@@ -68,7 +69,7 @@ namespace SecureDataEraser
 
             // After Clear the index is -1, so this assignment always raises SelectedIndexChanged.
             // That event fills the description and sets CurrentAlgoritm.
-            AlgoritmManageBox.SelectedIndex = Algo_Converter(Settings.SelectedAlgo);
+            AlgoritmManageBox.SelectedIndex = Algo_Converter(Settings.Settings.SelectedAlgo);
         }
 
         private void Algorithm_Load(object sender, EventArgs e)

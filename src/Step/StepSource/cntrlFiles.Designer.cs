@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using _explorer.Tree;
 using _explorer.Tree.NodeControls;
 
-namespace SecureDataEraser
+namespace SecureDataEraser.Step.StepSource
 {
     partial class cntrlFiles
     {
