@@ -95,14 +95,16 @@ namespace SecureDataEraser.Step.StepFilesPreview
                 return;
             }
             folders.Add(path);
-            foreach (string file in found)
-                AddFile(file, files);
+            // Subfolders come first, so the folder's own files are wiped last and the wipe can
+            // remove the folder once they are gone.
             foreach (string folder in subfolders)
             {
                 if (stop())
                     return;
                 AddFolder(folder, files, folders, stop);
             }
+            foreach (string file in found)
+                AddFile(file, files);
         }
 
         /// <summary>
