@@ -9,14 +9,14 @@ namespace Tests
 {
     public class FilesTests
     {
-        public static string TempFolder()
+        internal static string TempFolder()
         {
             string folder = Path.Combine(Path.GetTempPath(), "sde-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
             return folder;
         }
 
-        public static string MakeFile(string folder, string name, int size)
+        internal static string MakeFile(string folder, string name, int size)
         {
             string path = Path.Combine(folder, name);
             byte[] bytes = new byte[size];
@@ -25,7 +25,7 @@ namespace Tests
             return path;
         }
 
-        public static void UseScheme(Shredder.ShredMethod method)
+        internal static void UseScheme(Shredder.ShredMethod method)
         {
             Algo.FillDataFromStatic();
             Algo.CurrentAlgoritm = Algo.algoList[(int)method];
@@ -52,7 +52,7 @@ namespace Tests
                 WipeFiles(files);
 
                 Assert.All(WiperLib.Sources, s => Assert.Equal(eStatus.Finished, s.Status));
-                Assert.False(files.Any(File.Exists));
+                Assert.All(files, f => Assert.False(File.Exists(f)));
                 Assert.False(Directory.Exists(folder));
                 Assert.Equal(4000L * Algo.CurrentAlgoritm.pases, WiperLib.TotalWipe);
             }

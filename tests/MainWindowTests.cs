@@ -15,12 +15,12 @@ namespace Tests
         /// <summary>
         /// The indexes of the wizard pages that are shown.
         /// </summary>
-        public static int[] Pages(frmMain main)
+        internal static int[] Pages(frmMain main)
         {
             return Enumerable.Range(0, main.wizard.TabPages.Count).Where(i => main.wizard.TabPages[i].Visible).ToArray();
         }
 
-        public static void Click(object owner, string name)
+        internal static void Click(object owner, string name)
         {
             object control = owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).GetValue(owner);
             control.GetType().GetMethod("PerformClick").Invoke(control, null);
