@@ -94,8 +94,7 @@ namespace Tests
                 {
                     frmNewVersion window = new frmNewVersion(info);
                     window.Show();
-                    ((Button)typeof(frmNewVersion).GetField("btnSkip", BindingFlags.NonPublic | BindingFlags.Instance)
-                        .GetValue(window)).PerformClick();
+                    MainWindowTests.Click(window, "btnSkip");
                     window.Dispose();
                 });
 
