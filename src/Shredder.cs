@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Threading;
 
 namespace SecureDataEraser
 {
@@ -84,10 +85,10 @@ namespace SecureDataEraser
         public void ShredFile(string path, ShredMethod method, mSource file, int index)
         {
             this.index = index;
-            file.Status = eStatus.Processing;
             int pases = Algo.CurrentAlgoritm.pases;
             try
             {
+                file.Status = eStatus.Processing;
                 using (FileStream st = new FileStream(path, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
                 {
                     long length = st.Length;
@@ -118,6 +119,11 @@ namespace SecureDataEraser
                 }
                 File.Delete(path);
                 file.Status = eStatus.Finished;
+            }
+            catch (ThreadAbortException)
+            {
+                // Stop aborts the worker once it waits; the abort may arrive here, after the flag.
+                file.Status = eStatus.Canceled;
             }
             catch (Exception)
             {
