@@ -50,6 +50,7 @@ namespace Tests
                 FilesTests.UseScheme(Shredder.ShredMethod.Peter_Gutmann);
                 SourceFiles.files = Enumerable.Range(1, 3)
                     .Select(i => new FileInfo(FilesTests.MakeFile(folder, i + ".bin", 4 * 1048576 + i))).ToList();
+                Dictionary<string, byte[]> before = SourceFiles.files.ToDictionary(f => f.FullName, f => File.ReadAllBytes(f.FullName));
                 Processing.TotalSize = SourceFiles.files.Sum(f => f.Length);
                 // Step 5 of the Files job shows the processing page and calls its Init.
                 Ui.Run(() => main.step = 5);
@@ -61,12 +62,16 @@ namespace Tests
                 await click;
 
                 Assert.Contains(Ui.Dialogs, d => d.Contains(SecureDataEraser.Language.LanguageText.txtmsgProcessingStop));
-                Assert.Equal(eStatus.Canceled, WiperLib.Sources.Last().Status);
-                Assert.All(WiperLib.Sources.Where(s => s.Status != eStatus.Finished), s =>
+                // The worker is aborted as soon as it waits; the rows it has not reached by then stay Wait.
+                // Only the file it was overwriting, the first one not finished, may have changed.
+                mSource[] left = WiperLib.Sources.SkipWhile(s => s.Status == eStatus.Finished).ToArray();
+                Assert.NotEmpty(left);
+                Assert.All(left, s =>
                 {
-                    Assert.Equal(eStatus.Canceled, s.Status);
+                    Assert.Contains(s.Status, new[] { eStatus.Canceled, eStatus.Wait });
                     Assert.True(File.Exists(s.FullName));
                 });
+                Assert.All(left.Skip(1), s => Assert.Equal(before[s.FullName], File.ReadAllBytes(s.FullName)));
                 Assert.False(Ui.Get(() => stop.Enabled));
                 Assert.True(Ui.Get(() => main.btnNext.Enabled));
             }
