@@ -34,25 +34,29 @@ namespace Tests
                 Ui.Dialogs.Clear();
             Ui.Answer = f => DialogResult.OK;
             frmMain before = frmMain.myForm;
-            Thread program = new Thread(() => typeof(frmMain).Assembly.EntryPoint.Invoke(null, new object[] { new string[0] }));
-            program.SetApartmentState(ApartmentState.STA);
-            program.Start();
+            ManualResetEvent ended = new ManualResetEvent(false);
+            // The program runs on the tests' UI thread, its Application.Run inside that thread's loop.
+            Ui.Begin(() =>
+            {
+                try { typeof(frmMain).Assembly.EntryPoint.Invoke(null, new object[] { new string[0] }); }
+                finally { ended.Set(); }
+            });
             try
             {
-                Assert.True(SpinWait.SpinUntil(() => frmMain.myForm != before && frmMain.myForm != null && frmMain.myForm.IsHandleCreated
-                    && (bool)frmMain.myForm.Invoke(new Func<bool>(() => Pages(frmMain.myForm).SequenceEqual(new[] { 0 }))), 30000));
+                Assert.True(Ui.WaitFor(() => frmMain.myForm != before && frmMain.myForm != null && frmMain.myForm.IsHandleCreated
+                    && Pages(frmMain.myForm).SequenceEqual(new[] { 0 }), 30));
                 frmMain main = frmMain.myForm;
 
                 Assert.Equal(new[] { "LangForm", "SplashForm", "Trial" }, Ui.Dialogs.Select(d => d.Split(':')[0]));
                 Assert.Equal(regType.trial, WiperLib.regtype);
-                Assert.Equal(Constants.ProgrammName, main.Invoke(new Func<string>(() => main.Text)));
-                Assert.Equal(LanguageText.txtStWelWelcome, main.Invoke(new Func<string>(() => main.stepWelcome.Controls.Find("lblWelcome", true)[0].Text)));
-                Assert.False((bool)main.Invoke(new Func<bool>(() => main.btnBack.Enabled)));
+                Assert.Equal(Constants.ProgrammName, Ui.Get(() => main.Text));
+                Assert.Equal(LanguageText.txtStWelWelcome, Ui.Get(() => main.stepWelcome.Controls.Find("lblWelcome", true)[0].Text));
+                Assert.False(Ui.Get(() => main.btnBack.Enabled));
                 Assert.Equal("False", Constants.masterKey.OpenSubKey("Settings").GetValue("IsFirstStart"));
                 Assert.Equal("english.lng", Constants.masterKey.OpenSubKey("Settings").GetValue("pLanguage"));
 
-                main.Invoke(new MethodInvoker(main.Close));
-                Assert.True(program.Join(10000));
+                Ui.Run(main.Close);
+                Assert.True(ended.WaitOne(10000));
             }
             finally
             {
@@ -79,6 +83,8 @@ namespace Tests
             Ui.Run(() => main.btnNext.PerformClick());
             Assert.Equal(new[] { 1 }, Ui.Get(() => Pages(main)));
             Assert.True(Ui.Get(() => main.cntrlFiles.Visible && !main.cntrlDisk.Visible));
+            // The drives load in the background; once they are in, nothing is ticked and Next stays off.
+            Assert.True(Ui.WaitFor(() => SecureDataEraser.Step.StepSource.cntrlFiles.explorer.Model.Nodes.Count > 0));
             Assert.Equal(new[] { true, false }, Ui.Get(() => new[] { main.btnBack.Enabled, main.btnNext.Enabled }));
 
             Ui.Run(() => main.step += 1);

@@ -14,11 +14,13 @@ namespace Tests
     /// <summary>
     /// Runs test code on one UI thread with a message loop, as the program does, and answers the
     /// dialogs that the program opens: each modal form is recorded and closed with the result that
-    /// Answer gives it (Cancel when Answer is null).
+    /// Answer gives it (Cancel when Answer is null). Every form is made on this thread: Mono's
+    /// WinForms shares one X connection among the threads of the process.
     /// </summary>
     static class Ui
     {
         private static Control marshal;
+        private static bool ending;
         public static Func<Form, DialogResult> Answer;
         public static readonly List<string> Dialogs = new List<string>();
 
@@ -27,24 +29,39 @@ namespace Tests
             CommonLibrary.IniFile.SetPath("english.lng");
             new SecureDataEraser.Settings.Settings().Load();
             SecureDataEraser.Settings.Settings.settings.ShowSplash = false;
-            // The thread touches no static of this class: it would wait for this constructor.
+            // Until ready is set, the thread touches no static of this class: it would wait for this constructor.
             ManualResetEvent ready = new ManualResetEvent(false);
             Control control = null;
             Thread ui = new Thread(() =>
             {
                 control = new Control();
                 control.CreateControl();
+                System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer();
+                closer.Interval = 50;
+                closer.Tick += CloseDialogs;
+                closer.Start();
                 ready.Set();
-                Application.Run();
+                // The end of Program.Main's Application.Run ends this loop as well, and leaves the
+                // thread a plain SynchronizationContext, which would run the completion of a
+                // BackgroundWorker on the thread pool.
+                while (!ending)
+                {
+                    SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+                    Application.Run();
+                }
             });
             ui.SetApartmentState(ApartmentState.STA);
             ui.IsBackground = true;
             ui.Start();
             ready.WaitOne();
             marshal = control;
-            Thread closer = new Thread(CloseDialogs);
-            closer.IsBackground = true;
-            closer.Start();
+            // The runner unloads this AppDomain at the end: the loop ends first, so that nothing
+            // paints or waits on X while the unload aborts threads and finalizes GDI+ objects.
+            AppDomain.CurrentDomain.DomainUnload += (sender, e) =>
+            {
+                Begin(() => { ending = true; Application.ExitThread(); });
+                ui.Join(10000);
+            };
         }
 
         public static void Run(Action action)
@@ -57,6 +74,14 @@ namespace Tests
             }));
             if (error != null)
                 throw new TargetInvocationException(error);
+        }
+
+        /// <summary>
+        /// Starts the action on the UI thread without waiting for it.
+        /// </summary>
+        public static void Begin(Action action)
+        {
+            marshal.BeginInvoke(action);
         }
 
         public static T Get<T>(Func<T> f)
@@ -75,24 +100,21 @@ namespace Tests
             return message != null ? (string)message.GetValue(form) : form.Text;
         }
 
-        private static void CloseDialogs()
+        private static readonly HashSet<Form> seen = new HashSet<Form>();
+
+        private static void CloseDialogs(object sender, EventArgs e)
         {
-            HashSet<Form> seen = new HashSet<Form>();
-            while (true)
+            foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
             {
-                Thread.Sleep(50);
-                foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
+                if (!form.Modal || !form.Visible || seen.Contains(form))
+                    continue;
+                seen.Add(form);
+                form.BeginInvoke(new MethodInvoker(() =>
                 {
-                    if (!form.Modal || !form.Visible || seen.Contains(form))
-                        continue;
-                    seen.Add(form);
-                    form.BeginInvoke(new MethodInvoker(() =>
-                    {
-                        lock (Dialogs)
-                            Dialogs.Add(form.GetType().Name + ": " + TextOf(form));
-                        form.DialogResult = Answer == null ? DialogResult.Cancel : Answer(form);
-                    }));
-                }
+                    lock (Dialogs)
+                        Dialogs.Add(form.GetType().Name + ": " + TextOf(form));
+                    form.DialogResult = Answer == null ? DialogResult.Cancel : Answer(form);
+                }));
             }
         }
 
@@ -103,7 +125,7 @@ namespace Tests
         {
             return Get(() =>
             {
-                if (frmMain.myForm == null || frmMain.myForm.IsDisposed || frmMain.myForm.InvokeRequired)
+                if (frmMain.myForm == null || frmMain.myForm.IsDisposed)
                     new frmMain().Show();
                 return frmMain.myForm;
             });
