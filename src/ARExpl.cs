@@ -356,8 +356,8 @@ namespace SecureDataEraser
         }
 
         /// <summary>
-        /// The empty-text child is the expander marker and is removed before loading. More than one
-        /// child means the folder was filled before.
+        /// The empty-text child is the expander marker and is removed before loading. A child left
+        /// after that means the folder was filled before.
         /// </summary>
         public void treeExplorer_Expanded(object sender, TreeViewAdvEventArgs e)
         {
@@ -369,7 +369,7 @@ namespace SecureDataEraser
                     item.Nodes.Remove((MyNode)e.Node.Children[0].Tag);
                 }
             }
-            if (e.Node.Children.Count > 1)
+            if (e.Node.Children.Count > 0)
                 return;
 
 

@@ -33,6 +33,7 @@ namespace SecureDataEraser
                     if (file.Size > WiperLib.Limitation)
                     {
                         file.Status = eStatus.TrialLimit;
+                        shreder.timer.Dispose();
                         continue;
                     }
                 }

@@ -105,7 +105,7 @@ namespace SecureDataEraser
                     st.Flush();
                     t++;
                 }
-                WipingSpace(position, buffer, 2097152, st, file);
+                WipingSpace(position, bufferlast, fileBlockLast, st, file);
                 position += fileBlockLast;
 
             }

@@ -255,6 +255,8 @@ namespace SecureDataEraser
         }
 
         private List<mSource> WipeList = new List<mSource>();
+        // Made once, for every Info row.
+        private Font boldFont;
         private void ProcView_RetrieveVirtualItem(object sender, RetrieveVirtualItemEventArgs e)
         {
             // In virtual mode each request gets a fresh item. Image indexes follow the key order
@@ -307,7 +309,8 @@ namespace SecureDataEraser
                 if (this.WipeList[e.ItemIndex].Status == eStatus.Info)
                 {
                     // Info rows in the name-only layout are shown in bold.
-                    e.Item.Font = new Font(e.Item.Font, FontStyle.Bold);
+                    if (boldFont == null) boldFont = new Font(e.Item.Font, FontStyle.Bold);
+                    e.Item.Font = boldFont;
                 }
                 return;
             }
@@ -403,23 +406,27 @@ namespace SecureDataEraser
                         if (e.Item.Selected && ProcView.Focused) // Selected Row
                         {
                             e.Graphics.FillRectangle(SystemBrushes.MenuHighlight, e.Bounds);
-                            e.Graphics.DrawString(string.Format("{0}%", this.WipeList[e.ItemIndex].Percent),
-                                ProcView.Font,
-                                new SolidBrush(SystemColors.HighlightText),
-                                e.Bounds.Left + 2 + e.Bounds.Width - 32,
-                                e.Bounds.Top + 2);
+                            using (SolidBrush text = new SolidBrush(SystemColors.HighlightText))
+                                e.Graphics.DrawString(string.Format("{0}%", this.WipeList[e.ItemIndex].Percent),
+                                    ProcView.Font,
+                                    text,
+                                    e.Bounds.Left + 2 + e.Bounds.Width - 32,
+                                    e.Bounds.Top + 2);
                             Rectangle RectPercent = new Rectangle(e.Bounds.Left + 2, e.Bounds.Top + 3, p, e.Bounds.Height - 6);
-                            e.Graphics.FillRectangle(new LinearGradientBrush(RectPercent, Color.Blue, Color.MidnightBlue, 0, true), RectPercent);
+                            using (LinearGradientBrush bar = new LinearGradientBrush(RectPercent, Color.Blue, Color.MidnightBlue, 0, true))
+                                e.Graphics.FillRectangle(bar, RectPercent);
                         }
                         else
                         {
-                            e.Graphics.DrawString(string.Format("{0}%", this.WipeList[e.ItemIndex].Percent),
-                                ProcView.Font,
-                                new SolidBrush(ProcView.ForeColor),
-                                e.Bounds.Left + 2 + e.Bounds.Width - 32,
-                                e.Bounds.Top + 2);
+                            using (SolidBrush text = new SolidBrush(ProcView.ForeColor))
+                                e.Graphics.DrawString(string.Format("{0}%", this.WipeList[e.ItemIndex].Percent),
+                                    ProcView.Font,
+                                    text,
+                                    e.Bounds.Left + 2 + e.Bounds.Width - 32,
+                                    e.Bounds.Top + 2);
                             Rectangle RectPercent = new Rectangle(e.Bounds.Left + 2, e.Bounds.Top + 3, p, e.Bounds.Height - 6);
-                            e.Graphics.FillRectangle(new LinearGradientBrush(RectPercent, Color.Blue, Color.MidnightBlue, 0, true), RectPercent);
+                            using (LinearGradientBrush bar = new LinearGradientBrush(RectPercent, Color.Blue, Color.MidnightBlue, 0, true))
+                                e.Graphics.FillRectangle(bar, RectPercent);
                         }
                         // The gray frame is drawn last so the fill does not cover it.
                         Rectangle rect1 = new Rectangle(e.Bounds.Left + 1, e.Bounds.Top + 2, e.Bounds.Width - 33, e.Bounds.Height - 3);
@@ -449,23 +456,27 @@ namespace SecureDataEraser
                         if (e.Item.Selected && ProcView.Focused) // Selected Row
                         {
                             e.Graphics.FillRectangle(SystemBrushes.MenuHighlight, e.Bounds);
-                            e.Graphics.DrawString(string.Format("{0}%", procent),
-                                ProcView.Font,
-                                new SolidBrush(SystemColors.HighlightText),
-                                e.Bounds.Left + 2 + e.Bounds.Width - 32,
-                                e.Bounds.Top + 2);
+                            using (SolidBrush text = new SolidBrush(SystemColors.HighlightText))
+                                e.Graphics.DrawString(string.Format("{0}%", procent),
+                                    ProcView.Font,
+                                    text,
+                                    e.Bounds.Left + 2 + e.Bounds.Width - 32,
+                                    e.Bounds.Top + 2);
                             Rectangle RectPercent = new Rectangle(e.Bounds.Left + 2, e.Bounds.Top + 3, (int)progressDataSize, e.Bounds.Height - 6);
-                            e.Graphics.FillRectangle(new LinearGradientBrush(RectPercent, Color.Blue, Color.MidnightBlue, 0, true), RectPercent);
+                            using (LinearGradientBrush bar = new LinearGradientBrush(RectPercent, Color.Blue, Color.MidnightBlue, 0, true))
+                                e.Graphics.FillRectangle(bar, RectPercent);
                         }
                         else
                         {
-                            e.Graphics.DrawString(string.Format("{0}%", procent),
-                                ProcView.Font,
-                                new SolidBrush(ProcView.ForeColor),
-                                e.Bounds.Left + 2 + e.Bounds.Width - 32,
-                                e.Bounds.Top + 2);
+                            using (SolidBrush text = new SolidBrush(ProcView.ForeColor))
+                                e.Graphics.DrawString(string.Format("{0}%", procent),
+                                    ProcView.Font,
+                                    text,
+                                    e.Bounds.Left + 2 + e.Bounds.Width - 32,
+                                    e.Bounds.Top + 2);
                             Rectangle RectPercent = new Rectangle(e.Bounds.Left + 2, e.Bounds.Top + 3, (int)progressDataSize, e.Bounds.Height - 6);
-                            e.Graphics.FillRectangle(new LinearGradientBrush(RectPercent, Color.Blue, Color.MidnightBlue, 0, true), RectPercent);
+                            using (LinearGradientBrush bar = new LinearGradientBrush(RectPercent, Color.Blue, Color.MidnightBlue, 0, true))
+                                e.Graphics.FillRectangle(bar, RectPercent);
                         }
                         Rectangle rect1 = new Rectangle(e.Bounds.Left + 1, e.Bounds.Top + 2, e.Bounds.Width - 33, e.Bounds.Height - 3);
                         e.Graphics.DrawRectangle(Pens.Gray, rect1);

@@ -28,10 +28,14 @@ namespace SecureDataEraser
                         (uint)(Win32Functions.SHGFI_ICON | Win32Functions.SHGFI_SMALLICON));
                 // If the shell finds no icon, hIcon stays zero and Icon.FromHandle throws. The
                 // catch then supplies the fallback picture.
-                var icon = Icon.FromHandle(s.hIcon);
-                var bmp = icon.ToBitmap();
-                // The result is always 16x16, whatever size the shell returned.
-                return (new Bitmap(bmp, new Size(16, 16)));
+                // The shell's icon handle is ours to destroy once it is copied.
+                using (var icon = Icon.FromHandle(s.hIcon))
+                using (var bmp = icon.ToBitmap())
+                {
+                    Win32Functions.DestroyIcon(s.hIcon);
+                    // The result is always 16x16, whatever size the shell returned.
+                    return (new Bitmap(bmp, new Size(16, 16)));
+                }
             }
             catch
             {

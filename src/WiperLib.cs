@@ -162,7 +162,7 @@ namespace SecureDataEraser
                 file.Status = eStatus.NotReady;
             }
             Sources.Add(file);
-            UpdateEventSpace(0);
+            UpdateEventDisk(0);
             m = new Thread(EraseDisc.Wipe);
 
             m.Priority = ThreadPriority.Lowest;

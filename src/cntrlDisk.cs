@@ -90,6 +90,7 @@ namespace SecureDataEraser
         /// </summary>
         private void GetDriversForWipe()
         {
+            string selected = s >= 0 && s < drives.Count ? drives[s].letter : null;
             DriveIco.Images.Clear();
             drives.Clear();
 
@@ -121,8 +122,9 @@ namespace SecureDataEraser
             }
             // Must equal drives.Count, or the view will request rows outside the list.
             DriveView.VirtualListSize = drives.Count;
-            // Re-checked after every refresh because the remembered index may now point at another
-            // drive or past the end.
+            // The list may come back in another order, so s follows the selected drive's letter
+            // (-1 once it is gone) and Next is re-checked after every refresh.
+            s = drives.FindIndex(x => x.letter == selected);
             NextButtonActivate();
             DriveView.Refresh();
         }
@@ -230,8 +232,8 @@ namespace SecureDataEraser
         }
         private void NextButtonActivate()
         {
-            // With no selection or a stale index, Next keeps its current state.
-            if (s < 0 || s > drives.Count - 1)return;
+            // With no selection or a stale index, Next is disabled.
+            if (s < 0 || s > drives.Count - 1) { frmMain.myForm.btnNext.Enabled = false; return; }
                 // Checked live, so a drive that went offline since the last refresh is refused.
                 if (new DriveInfo(drives[s].letter + ":\\").IsReady && new DriveInfo(drives[s].letter + ":\\").DriveType != DriveType.CDRom)
                 {

@@ -49,9 +49,9 @@ namespace Tests
                     RunToComplete(() => WiperLib.WipeSpace("Free space of {0}"));
 
                     Assert.Equal(eStatus.Finished, WiperLib.Sources[0].Status);
-                    // Every pass covers each whole 2 MiB block of the free space; the drive
-                    // fills up in the remainder.
-                    Assert.True(WiperLib.TotalWipe >= Algo.CurrentAlgoritm.pases * (free / 2097152) * 2097152);
+                    // Every pass covers each whole 2 MiB block of the free space, and is handed no
+                    // more than the remainder after them; the drive fills up in it.
+                    Assert.InRange(WiperLib.TotalWipe, Algo.CurrentAlgoritm.pases * (free / 2097152) * 2097152, Algo.CurrentAlgoritm.pases * free);
                     Assert.Equal(new[] { kept, Path.Combine(image.Mount, "lost+found") }.OrderBy(p => p),
                         Directory.GetFileSystemEntries(image.Mount).OrderBy(p => p));
                     Assert.Equal(before, File.ReadAllBytes(kept));

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using _explorer.Tree;
@@ -124,6 +125,36 @@ namespace Tests
             Assert.Equal(new[] { files[0], files[2], files[3] }.OrderBy(f => f), found.Select(f => f.FullName).OrderBy(f => f));
             Assert.Equal(new[] { sub, deep }.OrderBy(f => f), folders.OrderBy(f => f));
             Directory.Delete(folder, true);
+        }
+
+        [Fact]
+        public void AFolderLoadsItsEntriesOnceHoweverOftenItIsExpanded()
+        {
+            frmMain main = Ui.Main();
+            frmMain.mode = frmMain.Mode.Files;
+            string path = Path.Combine(Path.GetTempPath(), "sde-expand-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(path);
+            FilesTests.MakeFile(path, "only.txt", 10);
+            try
+            {
+                Ui.Run(() => main.step = 2);
+                Assert.True(Ui.WaitFor(() => cntrlFiles.explorer.Model.Nodes.Count > 0));
+                // A folder with content comes with the empty-text child that marks it expandable.
+                MyNode folder = Folder(path);
+                folder.Nodes.Add(new MyNode(String.Empty, false));
+                Ui.Run(() => cntrlFiles.explorer.Model.Nodes.Add(folder));
+                // The tree's expander click: expanded, collapsed, expanded again.
+                MethodInfo setExpanded = typeof(TreeViewAdv).GetMethod("SetExpanded", BindingFlags.NonPublic | BindingFlags.Instance);
+                foreach (bool expanded in new[] { true, false, true })
+                    Ui.Run(() => setExpanded.Invoke(main.cntrlFiles.treeExplorer, new object[] { folder, expanded }));
+
+                Assert.Equal(new[] { "only.txt" }, folder.Nodes.Select(n => n.Text));
+            }
+            finally
+            {
+                Ui.Run(() => main.step = 0);
+                Directory.Delete(path, true);
+            }
         }
 
         [Fact]

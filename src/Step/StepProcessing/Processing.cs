@@ -19,6 +19,8 @@ namespace SecureDataEraser.Step.StepProcessing
         #region Data Fields
 
         List<mSource> WipeList = new List<mSource>();
+        // Made once, for every Info row.
+        System.Drawing.Font boldFont;
         /// <summary>
         /// TotalSize is static, so it is shared by every instance. It is read together with
         /// WiperLib.TotalWipe for the overall percent.
@@ -311,7 +313,8 @@ namespace SecureDataEraser.Step.StepProcessing
                 e.Item.SubItems.Add("");
                 if (WipeList[e.ItemIndex].Status == eStatus.Info)
                 {
-                    e.Item.Font = new System.Drawing.Font(e.Item.Font, System.Drawing.FontStyle.Bold);
+                    if (boldFont == null) boldFont = new System.Drawing.Font(e.Item.Font, System.Drawing.FontStyle.Bold);
+                    e.Item.Font = boldFont;
                 }
             }
             else
@@ -410,15 +413,19 @@ namespace SecureDataEraser.Step.StepProcessing
                         if (e.Item.Selected && ProcView.Focused)
                         {
                             e.Graphics.FillRectangle(SystemBrushes.MenuHighlight, e.Bounds);
-                            e.Graphics.DrawString(string.Format("{0}%", WipeList[e.ItemIndex].Percent), ProcView.Font, (new System.Drawing.SolidBrush(SystemColors.HighlightText)), e.Bounds.Left + 2 + e.Bounds.Width - 32, e.Bounds.Top + 2);
+                            using (System.Drawing.SolidBrush text = new System.Drawing.SolidBrush(SystemColors.HighlightText))
+                                e.Graphics.DrawString(string.Format("{0}%", WipeList[e.ItemIndex].Percent), ProcView.Font, text, e.Bounds.Left + 2 + e.Bounds.Width - 32, e.Bounds.Top + 2);
                             System.Drawing.Rectangle rb = new System.Drawing.Rectangle(e.Bounds.Left + 2, e.Bounds.Top + 3, width, e.Bounds.Height - 6);
-                            e.Graphics.FillRectangle(new System.Drawing.Drawing2D.LinearGradientBrush(rb, System.Drawing.Color.Blue, System.Drawing.Color.MidnightBlue, 0f, true), rb);
+                            using (System.Drawing.Drawing2D.LinearGradientBrush bar = new System.Drawing.Drawing2D.LinearGradientBrush(rb, System.Drawing.Color.Blue, System.Drawing.Color.MidnightBlue, 0f, true))
+                                e.Graphics.FillRectangle(bar, rb);
                         }
                         else
                         {
-                            e.Graphics.DrawString(string.Format("{0}%", WipeList[e.ItemIndex].Percent), ProcView.Font, (new System.Drawing.SolidBrush(ProcView.ForeColor)), e.Bounds.Left + 2 + e.Bounds.Width - 32, e.Bounds.Top + 2);
+                            using (System.Drawing.SolidBrush text = new System.Drawing.SolidBrush(ProcView.ForeColor))
+                                e.Graphics.DrawString(string.Format("{0}%", WipeList[e.ItemIndex].Percent), ProcView.Font, text, e.Bounds.Left + 2 + e.Bounds.Width - 32, e.Bounds.Top + 2);
                             System.Drawing.Rectangle rb = new System.Drawing.Rectangle(e.Bounds.Left + 2, e.Bounds.Top + 3, width, e.Bounds.Height - 6);
-                            e.Graphics.FillRectangle(new System.Drawing.Drawing2D.LinearGradientBrush(rb, System.Drawing.Color.Blue, System.Drawing.Color.MidnightBlue, 0f, true), rb);
+                            using (System.Drawing.Drawing2D.LinearGradientBrush bar = new System.Drawing.Drawing2D.LinearGradientBrush(rb, System.Drawing.Color.Blue, System.Drawing.Color.MidnightBlue, 0f, true))
+                                e.Graphics.FillRectangle(bar, rb);
                         }
 
                         // The gray frame starts one pixel outside the bar. It stops just short of
@@ -463,15 +470,19 @@ namespace SecureDataEraser.Step.StepProcessing
                             {
                                 e.Graphics.FillRectangle(SystemBrushes.MenuHighlight, e.Bounds);
                                 
-                                e.Graphics.DrawString(string.Format("{0}%", p), ProcView.Font, (new System.Drawing.SolidBrush(SystemColors.HighlightText)), e.Bounds.Left + 2 + e.Bounds.Width - 32, e.Bounds.Top + 2);
+                                using (System.Drawing.SolidBrush text = new System.Drawing.SolidBrush(SystemColors.HighlightText))
+                                    e.Graphics.DrawString(string.Format("{0}%", p), ProcView.Font, text, e.Bounds.Left + 2 + e.Bounds.Width - 32, e.Bounds.Top + 2);
                                 System.Drawing.Rectangle rb = new System.Drawing.Rectangle(e.Bounds.Left + 2, e.Bounds.Top + 3, (int)width, e.Bounds.Height - 6);
-                                e.Graphics.FillRectangle(new System.Drawing.Drawing2D.LinearGradientBrush(rb, System.Drawing.Color.Blue, System.Drawing.Color.MidnightBlue, 0f, true), rb);
+                                using (System.Drawing.Drawing2D.LinearGradientBrush bar = new System.Drawing.Drawing2D.LinearGradientBrush(rb, System.Drawing.Color.Blue, System.Drawing.Color.MidnightBlue, 0f, true))
+                                    e.Graphics.FillRectangle(bar, rb);
                             }
                             else
                             {
-                                e.Graphics.DrawString(string.Format("{0}%", p), ProcView.Font, (new System.Drawing.SolidBrush(ProcView.ForeColor)), e.Bounds.Left + 2 + e.Bounds.Width - 32, e.Bounds.Top + 2);
+                                using (System.Drawing.SolidBrush text = new System.Drawing.SolidBrush(ProcView.ForeColor))
+                                    e.Graphics.DrawString(string.Format("{0}%", p), ProcView.Font, text, e.Bounds.Left + 2 + e.Bounds.Width - 32, e.Bounds.Top + 2);
                                 System.Drawing.Rectangle rb = new System.Drawing.Rectangle(e.Bounds.Left + 2, e.Bounds.Top + 3, (int)width, e.Bounds.Height - 6);
-                                e.Graphics.FillRectangle(new System.Drawing.Drawing2D.LinearGradientBrush(rb, System.Drawing.Color.Blue, System.Drawing.Color.MidnightBlue, 0f, true), rb);
+                                using (System.Drawing.Drawing2D.LinearGradientBrush bar = new System.Drawing.Drawing2D.LinearGradientBrush(rb, System.Drawing.Color.Blue, System.Drawing.Color.MidnightBlue, 0f, true))
+                                    e.Graphics.FillRectangle(bar, rb);
                             }
                             System.Drawing.Rectangle ra = new System.Drawing.Rectangle(e.Bounds.Left + 1, e.Bounds.Top + 2, e.Bounds.Width - 33, e.Bounds.Height - 3);
                             e.Graphics.DrawRectangle(System.Drawing.Pens.Gray, ra);

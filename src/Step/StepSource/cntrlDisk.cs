@@ -48,6 +48,7 @@ namespace SecureDataEraser.Step.StepSource
         /// </summary>
         private void GetDriversForWipe()
         {
+            string selected = s >= 0 && s < drives.Count ? drives[s].letter : null;
             DriveIco.Images.Clear();
             drives.Clear();
             List<DriveInfo> allDrives = Utils.GetDRV();
@@ -77,8 +78,9 @@ namespace SecureDataEraser.Step.StepSource
             // This is set after the list is filled, so RetrieveVirtualItem never reads past its
             // end.
             DriveView.VirtualListSize = drives.Count;
-            // s may still hold an index from the previous list, so Next is re-evaluated against
-            // the new one.
+            // The list may come back in another order, so s follows the selected drive's letter
+            // (-1 once it is gone) and Next is re-evaluated against the new list.
+            s = drives.FindIndex(x => x.letter == selected);
             NextButtonActivate();
             DriveView.Refresh();
         }
@@ -159,9 +161,9 @@ namespace SecureDataEraser.Step.StepSource
 
         private void NextButtonActivate()
         {
-            // s is -1 until a row is picked. The upper bound guards against a list that has
-            // shrunk.
-            if (s < 0 || s > drives.Count - 1) return;
+            // s is -1 until a row is picked and once its drive is gone; Next is then disabled.
+            // The upper bound guards against a list that has shrunk.
+            if (s < 0 || s > drives.Count - 1) { frmMain.myForm.btnNext.Enabled = false; return; }
             if (new DriveInfo(drives[s].letter + @":\").IsReady && new DriveInfo(drives[s].letter + @":\").DriveType != DriveType.CDRom)
             {
                 frmMain.myForm.btnNext.Enabled = true;
