@@ -121,7 +121,7 @@ namespace SecureDataEraser
 
             XmlDocument xmlD = new XmlDocument();
             xmlD.XmlResolver = null;
-            xmlD.Load("http://www.vendor.example/pads/securedataeraser.xml");
+            xmlD.Load("https://www.vendor.example/pads/securedataeraser.xml");
 
             XmlElement xRoot = xmlD.DocumentElement;
             XmlNodeList xnList = xRoot.SelectNodes("Program_Info");
@@ -163,12 +163,13 @@ namespace SecureDataEraser
             if (sw5 != null)
             {
                 s = System.Convert.ToString(sw5.GetValue("SkipUpdate"));
+                sw5.Close();
             }
 
             try
             {
-                double a = System.Convert.ToDouble(ui.Version.Replace('.', ','));
-                double b = System.Convert.ToDouble(Utils.GetVersionShort().Replace('.', ','));
+                System.Version a = new System.Version(ui.Version);
+                System.Version b = new System.Version(Utils.GetVersionShort());
 
                 if ((a > b) && (ui.Version != s))
                 {

@@ -1,11 +1,15 @@
 using System;
 using System.ComponentModel;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Runtime.Serialization;
+using System.Text;
+using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using SecureDataEraser;
@@ -23,8 +27,30 @@ namespace Tests
         private const string Url = "http://www.vendor.example/download";
 
         /// <summary>
-        /// Runs frmMain's update check through the update server stand-in serving the given version;
-        /// its result, null when it offers nothing. The check touches no control of the form.
+        /// Runs frmMain's update check with the loopback port as its proxy; its result, null when it
+        /// offers nothing. The check touches no control of the form.
+        /// </summary>
+        private static UpdateInfo CheckThrough(int port)
+        {
+            IWebProxy proxy = WebRequest.DefaultWebProxy;
+            WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + port);
+            try
+            {
+                object main = FormatterServices.GetUninitializedObject(typeof(frmMain));
+                GC.SuppressFinalize(main);
+                DoWorkEventArgs e = new DoWorkEventArgs(null);
+                typeof(frmMain).GetMethod("bw_new_version_DoWork", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(main, new object[] { null, e });
+                return (UpdateInfo)e.Result;
+            }
+            finally
+            {
+                WebRequest.DefaultWebProxy = proxy;
+            }
+        }
+
+        /// <summary>
+        /// The update check through the update server stand-in serving the given version.
         /// </summary>
         private static UpdateInfo CheckAgainst(string version)
         {
@@ -36,23 +62,15 @@ namespace Tests
                 Path.Combine(Application.StartupPath, "UpdateServer.exe"), port, version, Url));
             start.UseShellExecute = false;
             start.RedirectStandardOutput = true;
-            IWebProxy proxy = WebRequest.DefaultWebProxy;
             using (Process server = Process.Start(start))
             {
                 try
                 {
                     server.StandardOutput.ReadLine();
-                    WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + port);
-                    object main = FormatterServices.GetUninitializedObject(typeof(frmMain));
-                    GC.SuppressFinalize(main);
-                    DoWorkEventArgs e = new DoWorkEventArgs(null);
-                    typeof(frmMain).GetMethod("bw_new_version_DoWork", BindingFlags.NonPublic | BindingFlags.Instance)
-                        .Invoke(main, new object[] { null, e });
-                    return (UpdateInfo)e.Result;
+                    return CheckThrough(port);
                 }
                 finally
                 {
-                    WebRequest.DefaultWebProxy = proxy;
                     server.Kill();
                     server.WaitForExit();
                 }
@@ -62,8 +80,7 @@ namespace Tests
         [Fact]
         public void ANewerVersionYieldsItsUpdateInfo()
         {
-            // The check compares "2.1" and the current "2.0" with their dots made commas: 21 > 20,
-            // or 2,1 > 2 where the comma is the decimal separator.
+            // The check compares "2.1" with the current "2.0" as versions.
             Assert.Equal("2.0", Utils.GetVersionShort());
 
             UpdateInfo info = CheckAgainst("2.1");
@@ -74,17 +91,58 @@ namespace Tests
         }
 
         [Fact]
-        public void TheSameVersionYieldsNone()
+        public void TheSameOrAnOlderVersionYieldsNone()
         {
             Assert.Null(CheckAgainst(Utils.GetVersionShort()));
+            // 1.10 is older than 2.0 in every culture, also where the dot is the decimal separator.
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
+            try
+            {
+                Assert.Null(CheckAgainst("1.10"));
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
+        [Fact]
+        public void AFeedFromAnyoneButTheVendorIsRefused()
+        {
+            // Anyone on the way can answer a plain request; this one answers with a feed offering 9.9.
+            TcpListener forger = new TcpListener(IPAddress.Loopback, 0);
+            forger.Start();
+            Task.Run(() =>
+            {
+                using (TcpClient client = forger.AcceptTcpClient())
+                {
+                    NetworkStream stream = client.GetStream();
+                    StreamReader reader = new StreamReader(stream, Encoding.ASCII);
+                    while (!string.IsNullOrEmpty(reader.ReadLine()))
+                    {
+                    }
+                    byte[] reply = Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nConnection: close\r\n\r\n" +
+                        "<XML_DIZ_INFO><Program_Info><Program_Version>9.9</Program_Version></Program_Info></XML_DIZ_INFO>");
+                    stream.Write(reply, 0, reply.Length);
+                }
+            });
+            try
+            {
+                TargetInvocationException refused = Assert.Throws<TargetInvocationException>(() => CheckThrough(((IPEndPoint)forger.LocalEndpoint).Port));
+                Assert.IsType<WebException>(refused.InnerException);
+            }
+            finally
+            {
+                forger.Stop();
+            }
         }
 
         [Fact]
         public void SkipStoresTheVersionSoItIsNotOfferedAgain()
         {
-            // The check leaves its registry key open, and under Mono an open key keeps the values
-            // it first read: as in the program, which checks once per start, it reads the stored
-            // SkipUpdate from a key it has not opened before, here a fresh one.
+            // As in the program, which checks once per start, the check reads the stored SkipUpdate
+            // from a key it has not opened before, here a fresh one.
             string myKey = Constants.myKey;
             Constants.myKey = myKey + "\\test-" + Guid.NewGuid().ToString("N");
             try
